@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Data;
-using ExceptionLogger;
 
 public partial class Transactions_AjaxRemainingNoOfLOPDays : Base.BasePage
 {

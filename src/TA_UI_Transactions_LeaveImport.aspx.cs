@@ -11,8 +11,6 @@ using DevExpress.Web;
 using System.Resources;
 using System.Globalization;
 using System.Text;
-using ClsCrystalReportViewer;
-using ExceptionLogger;
 
 public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
 {

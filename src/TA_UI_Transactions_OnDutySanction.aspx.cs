@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using TA;
-using Common;
 using System.Resources;
 using System.Threading;
 using System.Globalization;

@@ -1,0 +1,5 @@
+/// <summary>
+/// Transactions_AjaxRemainingNoOfLOPDays 
+/// </summary>
+public partial class Transactions_AjaxRemainingNoOfLOPDays {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Transactions_EmployeeName 
+/// </summary>
+public partial class Transactions_EmployeeName {
+}

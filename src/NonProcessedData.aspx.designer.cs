@@ -1,0 +1,5 @@
+/// <summary>
+/// Transactions_NonProcessedData 
+/// </summary>
+public partial class Transactions_NonProcessedData {
+}
