@@ -129,17 +129,15 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
     }
     /// <summary>
     /// Returns the first day of the month before the current one, keeping the current time of day.
-    /// For 15 March, the day before is the 14th, so subtracting 14 days gives 1 March, and going
-    /// back a month gives 1 February. On the 1st of a month, the day before is the last day of the
-    /// previous month, so the result is one month earlier still: 1 March gives 1 February, then 1
-    /// January.
+    /// For 15 March, subtracting 14 days gives 1 March, and going back a month gives 1 February.
+    /// On 1 March nothing is subtracted, so the result is 1 February as well.
     /// </summary>
     public DateTime CurrentMonthStartDate()
     {
         // Stores the result in the shared CurrentDate field, which NextMonthEndDate also writes,
         // so neither method's result should be read from the field afterwards.
         CurrentDate = System.DateTime.Now;
-        CurrentDate = CurrentDate.AddDays(-(CurrentDate.AddDays(-1).Day));
+        CurrentDate = CurrentDate.AddDays(-(CurrentDate.Day - 1));
         CurrentDate = CurrentDate.AddMonths(-1);
         return CurrentDate;
     }

@@ -363,7 +363,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
     public DateTime CurrentMonthStartDate()
     {
         CurrentDate = DateTime.Now;
-        CurrentDate = CurrentDate.AddDays(-CurrentDate.AddDays(-1).Day);
+        CurrentDate = CurrentDate.AddDays(-(CurrentDate.Day - 1));
         CurrentDate = CurrentDate.AddMonths(-1);
         return CurrentDate;
     }

@@ -94,9 +94,9 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
     public DateTime CurrentMonthStartDate()
     {
         this.CurrentDate = DateTime.Now;
-        // With the time of day kept, step back to day 1 of this month. On 15 Mar, AddDays(-1)
-        // gives 14 Mar (day 14), and 15 Mar minus 14 days is 1 Mar.
-        this.CurrentDate = this.CurrentDate.AddDays((double)(-CurrentDate.AddDays(-1.0).Day));
+        // With the time of day kept, step back to day 1 of this month. On 15 Mar that is 14 days
+        // back, 1 Mar; on 1 Mar it is none.
+        this.CurrentDate = this.CurrentDate.AddDays((double)(-(CurrentDate.Day - 1)));
         // Then step back one month, so 15 Mar yields 1 Feb as the default start of the range.
         this.CurrentDate = this.CurrentDate.AddMonths(-1);
         return this.CurrentDate;
