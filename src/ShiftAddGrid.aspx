@@ -35,7 +35,7 @@
                 OnRowDataBound="grv_Shift_RowDataBound" OnPageIndexChanging="grv_Shift_PageIndexChanging">
                 <Columns>
                     <asp:TemplateField>
-                        <ItemTemplate><input type="radio" id="rdbId" runat="server" value='<%# Eval("Employee_Code_Id") %>' /></ItemTemplate>
+                        <ItemTemplate><input type="radio" id="rdbId" name="rdbEmployee" runat="server" value='<%# Eval("Employee_Code_Id") %>' /></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField>
                         <ItemTemplate><asp:Label ID="lbl_EmpId" runat="server" Text='<%# Eval("Employee_Code_Id") %>' /></ItemTemplate>
