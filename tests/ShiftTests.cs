@@ -18,7 +18,7 @@ public class ShiftTests
             + "INSERT OR IGNORE INTO Employees (Employee_Id, Employee_Code_Id, Employee_Name, LevelID, CategoryId, TypeId) VALUES"
             + " (30, 'S301', 'Sam Shift', 30, 1, 1), (31, 'S302', 'Sue Shift', 30, 2, 1), (32, 'S303', 'Sid Kept', 30, 1, 2);"
             + "INSERT OR IGNORE INTO ShiftAllocations VALUES (32, '2026-12-01', 'S3', 0);"
-            + "WITH RECURSIVE n(i) AS (SELECT 40 UNION ALL SELECT i + 1 FROM n WHERE i < 51)"
+            + "WITH RECURSIVE n(i) AS (SELECT 100 UNION ALL SELECT i + 1 FROM n WHERE i < 111)"
             + " INSERT OR IGNORE INTO Employees (Employee_Id, Employee_Code_Id, Employee_Name, LevelID, CategoryId, TypeId) SELECT i, 'X' || i, 'Xena ' || i, 31, 1, 1 FROM n;");
         admin = new Browser(site);
         admin.Login("admin", "admin");
@@ -87,11 +87,11 @@ public class ShiftTests
     public void ShiftExchangeSearchesAndPages()
     {
         Page found = admin.Post(admin.Get("ShiftExchange.aspx?Txt=txtEmp&isFrom=From"), "butGo", new Dictionary<string, string> { [Level] = "31" });
-        Assert.Contains(">X40</span>", found.Body);
-        Assert.DoesNotContain(">X51</span>", found.Body);
+        Assert.Contains(">X100</span>", found.Body);
+        Assert.DoesNotContain(">X111</span>", found.Body);
         Page second = admin.Post(found, "grv_Shift", new Dictionary<string, string> { ["__EVENTARGUMENT"] = "Page$2" });
-        Assert.Contains(">X51</span>", second.Body);
-        Assert.DoesNotContain(">X40</span>", second.Body);
+        Assert.Contains(">X111</span>", second.Body);
+        Assert.DoesNotContain(">X100</span>", second.Body);
     }
 
     [Fact]
