@@ -66,8 +66,12 @@ public sealed class SiteFixture : IDisposable
 
     public void Dispose()
     {
-        host.Kill(true);
-        host.WaitForExit();
+        // TERM lets start.sh stop the server and nginx and remove its run folder, as Ctrl-C does.
+        Process.Start("kill", new[] { "-TERM", host.Id.ToString() }).WaitForExit();
+        if (!host.WaitForExit(30000))
+        {
+            host.Kill(true);
+        }
         Directory.Delete(Site, true);
     }
 
