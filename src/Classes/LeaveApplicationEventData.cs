@@ -79,9 +79,7 @@ public class LeaveApplicationEventData
     {
         DataSet input = new DataSet();
         input.ReadXml(new StringReader(xml));
-        DataTable errors = new DataTable("Errors");
-        errors.Columns.Add("Employee_Id");
-        errors.Columns.Add("Reason");
+        DataTable errors = SqlHelper.ImportErrors();
         List<KeyValuePair<string, object[]>> inserts = new List<KeyValuePair<string, object[]>>();
         foreach (DataRow row in input.Tables.Count > 0 ? input.Tables[0].Select() : new DataRow[0])
         {
@@ -120,16 +118,7 @@ public class LeaveApplicationEventData
                 + " Status, ApplicationDate, AppliedBy) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 'Pending', @p6, @p7)",
                 new object[] { employeeId, leaveTypeId, SqlHelper.Day(from), SqlHelper.Day(to), days, SqlHelper.Text(row, "Reason"), SqlHelper.Day(DateTime.Today), empAutoId }));
         }
-        DataSet result = new DataSet();
-        if (errors.Rows.Count > 0)
-        {
-            result.Tables.Add(errors);
-            return result;
-        }
-        SqlHelper.Execute(inserts);
-        result.Tables.Add("Result").Columns.Add("Message");
-        result.Tables[0].Rows.Add("Msg: " + inserts.Count + " leave applications imported");
-        return result;
+        return SqlHelper.SaveImport(errors, inserts, inserts.Count + " leave applications imported");
     }
 
     /// <summary>

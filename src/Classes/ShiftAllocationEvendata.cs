@@ -67,9 +67,7 @@ public class ShiftAllocationEvendata
         DataSet input = new DataSet();
         input.ReadXml(new StringReader(xml));
         string[] offDays = weeklyOffDays.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-        DataTable errors = new DataTable("Errors");
-        errors.Columns.Add("Employee_Id");
-        errors.Columns.Add("Reason");
+        DataTable errors = SqlHelper.ImportErrors();
         List<KeyValuePair<string, object[]>> statements = new List<KeyValuePair<string, object[]>>();
         int months = 0;
         foreach (DataRow row in input.Tables.Count > 0 ? input.Tables[0].Select() : new DataRow[0])
@@ -128,15 +126,6 @@ public class ShiftAllocationEvendata
                 }
             }
         }
-        DataSet result = new DataSet();
-        if (errors.Rows.Count > 0)
-        {
-            result.Tables.Add(errors);
-            return result;
-        }
-        SqlHelper.Execute(statements);
-        result.Tables.Add("Result").Columns.Add("Message");
-        result.Tables[0].Rows.Add("Msg: " + months + " employee months imported");
-        return result;
+        return SqlHelper.SaveImport(errors, statements, months + " employee months imported");
     }
 }

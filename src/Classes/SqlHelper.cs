@@ -94,4 +94,31 @@ public static class SqlHelper
     {
         return row.Table.Columns.Contains(column) ? Convert.ToString(row[column]).Trim() : "";
     }
+
+    /// <summary>The table an import lists its bad rows in, each with its reason.</summary>
+    public static DataTable ImportErrors()
+    {
+        DataTable errors = new DataTable("Errors");
+        errors.Columns.Add("Employee_Id");
+        errors.Columns.Add("Reason");
+        return errors;
+    }
+
+    /// <summary>
+    /// Ends an import: with bad rows nothing is saved and their table is returned; else the
+    /// statements are saved in one transaction and a one-row table's Message is "Msg: " + message.
+    /// </summary>
+    public static DataSet SaveImport(DataTable errors, IEnumerable<KeyValuePair<string, object[]>> statements, string message)
+    {
+        DataSet result = new DataSet();
+        if (errors.Rows.Count > 0)
+        {
+            result.Tables.Add(errors);
+            return result;
+        }
+        Execute(statements);
+        result.Tables.Add("Result").Columns.Add("Message");
+        result.Tables[0].Rows.Add("Msg: " + message);
+        return result;
+    }
 }
