@@ -21,10 +21,11 @@ public class LeaveSanctionTests
             + "INSERT OR IGNORE INTO Employees (Employee_Id, Employee_Code_Id, Employee_Name, Password, UserGroup_Id, LevelID, ReportingTo, LeaveApprover) VALUES"
             + " (10, 'MGR1', 'Mona Manager', 'pw', 10, 10, NULL, NULL), (11, 'E101', 'Eli Reporter', NULL, NULL, 10, 10, NULL),"
             + " (12, 'E102', 'Eve Approved', NULL, NULL, 10, NULL, 10), (13, 'E103', 'Ed Unrelated', NULL, NULL, 10, NULL, NULL),"
-            + " (14, 'VIEW1', 'Vic Viewer', 'pw', 11, 10, NULL, NULL);"
+            + " (14, 'VIEW1', 'Vic Viewer', 'pw', 11, 10, NULL, NULL), (15, 'E104', 'Neil D''Souza', NULL, NULL, 10, NULL, NULL);"
             + "INSERT OR IGNORE INTO LeaveApplications VALUES (10, 11, 1, '" + today + "', '" + today + "', 1, 'Fever', 'Pending', '" + today + "', 11),"
             + " (11, 12, 1, '" + today + "', '" + today + "', 1, 'Trip', 'Forwarded', '" + today + "', 12),"
-            + " (12, 13, 2, '" + today + "', '" + today + "', 1, 'Rest', 'Approved', '" + today + "', 13);");
+            + " (12, 13, 2, '" + today + "', '" + today + "', 1, 'Rest', 'Approved', '" + today + "', 13),"
+            + " (13, 15, 2, '" + today + "', '" + today + "', 1, 'Home', 'Approved', '" + today + "', 15);");
     }
 
     private Page View(Browser browser, string page, Dictionary<string, string> changes)
@@ -47,6 +48,8 @@ public class LeaveSanctionTests
             + "&To_Date=" + page.Value("txtToDate") + "&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=E10", all.Location);
         Page pending = View(admin, "TA_UI_Transactions_LeaveSanction.aspx", new Dictionary<string, string> { [Level] = "10", ["ddlStatus"] = "Pending" });
         Assert.Contains("/Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=10&Status=Pending&", pending.Location);
+        Assert.Contains("LeaveSanctionView.aspx", View(admin, "TA_UI_Transactions_LeaveSanction.aspx",
+            new Dictionary<string, string> { [Level] = "10", ["ddlStatus"] = "Approved", ["txt_EmpName"] = "D'Souza" }).Location);
 
         Browser approver = new Browser(site);
         approver.Login("MGR1", "pw");

@@ -16,7 +16,7 @@ public class ShiftTests
         this.site = site;
         site.Sql("INSERT OR IGNORE INTO OrgLevels VALUES (30, 'Plant', 1), (31, 'Stores', 1);"
             + "INSERT OR IGNORE INTO Employees (Employee_Id, Employee_Code_Id, Employee_Name, LevelID, CategoryId, TypeId) VALUES"
-            + " (30, 'S301', 'Sam Shift', 30, 1, 1), (31, 'S302', 'Sue Shift', 30, 2, 1), (32, 'S303', 'Sid Kept', 30, 1, 2);"
+            + " (30, 'S301', 'Sam Shift', 30, 1, 1), (31, 'S302', 'Sue Shift', 30, 2, 1), (32, 'S303', 'Sid Kept', 30, 1, 2), (33, 'S304', 'Neil D''Souza', 30, 1, 1);"
             + "INSERT OR IGNORE INTO ShiftAllocations VALUES (32, '2026-12-01', 'S3', 0);"
             + "WITH RECURSIVE n(i) AS (SELECT 100 UNION ALL SELECT i + 1 FROM n WHERE i < 111)"
             + " INSERT OR IGNORE INTO Employees (Employee_Id, Employee_Code_Id, Employee_Name, LevelID, CategoryId, TypeId) SELECT i, 'X' || i, 'Xena ' || i, 31, 1, 1 FROM n;");
@@ -81,6 +81,8 @@ public class ShiftTests
         Page done = admin.Post(found, "btn_done1", new Dictionary<string, string> { ["rdbEmployee"] = "S303" });
         Assert.Contains("window.top.location.href", done.Body);
         Assert.Equal("32|S303|Sid Kept", site.Sql("SELECT Employee_Id, Employee_Code_Id, Employee_Name FROM ShiftPopupEmployees WHERE LoginEmployee_Id = 1"));
+        admin.Post(found, "btn_done1", new Dictionary<string, string> { ["rdbEmployee"] = "S304" });
+        Assert.Equal("Neil D'Souza", site.Sql("SELECT Employee_Name FROM ShiftPopupEmployees WHERE LoginEmployee_Id = 1"));
     }
 
     [Fact]

@@ -34,20 +34,23 @@ public class LeaveApplicationEventData
         return Convert.ToInt32(SqlHelper.Scalar("SELECT SuccessiveDays FROM SuccessiveDaysSettings WHERE LevelID = @p0", levelId));
     }
 
+    /// <summary>
+    /// The callers double each quote in the employee name and code, so two quotes stand for one.
+    /// </summary>
     public DataTable GetLeaveSanctionDetailsForSuperAdmin(int empAutoId, string levelId, string status, string fromDate, string toDate, string swipeCardNo,
         string employeeName, string employeeCodeId, string userGroupName, short parentLevelId, int unused1, int unused2)
     {
-        return Rpt_Common.Search(LeaveRows, levelId, status, employeeCodeId, employeeName, swipeCardNo, 0, 0, SqlHelper.ParseDate(fromDate), SqlHelper.ParseDate(toDate), "", empAutoId);
+        return Rpt_Common.Search(LeaveRows, levelId, status, employeeCodeId.Replace("''", "'"), employeeName.Replace("''", "'"), swipeCardNo, 0, 0, SqlHelper.ParseDate(fromDate), SqlHelper.ParseDate(toDate), "", empAutoId);
     }
 
     /// <summary>
-    /// As for the super admin, but only the applications the user approves or whose employee
-    /// reports to him.
+    /// As for the super admin (quotes included), but only the applications the user approves or
+    /// whose employee reports to him.
     /// </summary>
     public DataTable GetLeaveSanctionDetails(int empAutoId, string levelId, string status, DateTime fromDate, DateTime toDate, string swipeCardNo,
         string employeeName, string employeeCodeId, string userGroupName, short parentLevelId, int unused1, int unused2)
     {
-        return Rpt_Common.Search(LeaveRows, levelId, status, employeeCodeId, employeeName, swipeCardNo, 0, 0, fromDate, toDate,
+        return Rpt_Common.Search(LeaveRows, levelId, status, employeeCodeId.Replace("''", "'"), employeeName.Replace("''", "'"), swipeCardNo, 0, 0, fromDate, toDate,
             " AND (e.LeaveApprover = @p9 OR e.ReportingTo = @p9)", empAutoId);
     }
 

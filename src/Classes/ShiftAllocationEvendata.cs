@@ -39,10 +39,13 @@ public class ShiftAllocationEvendata
         SqlHelper.Execute("DELETE FROM ShiftPopupEmployees WHERE LoginEmployee_Id = @p0", loginEmployeeId);
     }
 
+    /// <summary>
+    /// The caller doubles each quote in the name, so two quotes stand for one.
+    /// </summary>
     public void InsertEmpDetails(int employeeId, string employeeCode, string employeeName, int loginEmployeeId)
     {
         SqlHelper.Execute("INSERT INTO ShiftPopupEmployees (LoginEmployee_Id, Employee_Id, Employee_Code_Id, Employee_Name) VALUES (@p0, @p1, @p2, @p3)",
-            loginEmployeeId, employeeId, employeeCode, employeeName);
+            loginEmployeeId, employeeId, employeeCode, employeeName.Replace("''", "'"));
     }
 
     /// <summary>
