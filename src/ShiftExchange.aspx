@@ -43,7 +43,9 @@
                     <asp:BoundField DataField="Employee Name" />
                 </Columns>
             </asp:GridView>
-            <asp:LinkButton ID="btn_done1" runat="server" />
+            <asp:LinkButton ID="btn_done1" runat="server" OnClientClick="var picked = document.querySelector('input[name=rdbEmployee]:checked');
+                if (picked) parent.document.getElementById(document.getElementById('hdnTxtField').value).value = picked.value;
+                parent.$('#myModal').modal('hide'); return false;" />
         </div>
     </form>
 </body>
