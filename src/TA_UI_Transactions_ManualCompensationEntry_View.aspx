@@ -22,7 +22,7 @@
             <tr><td><asp:Label ID="lbl_outTime" runat="server" /></td><td><asp:Label ID="lblOuttime" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_WorkedHrs" runat="server" /></td><td><asp:Label ID="lblWorkedHrs" runat="server" /></td></tr>
             <tr><td>Status</td><td><asp:Label ID="lblStatus" runat="server" /></td></tr>
-            <tr><td>Reason</td><td><asp:Label ID="lblReason" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblReasonLabel" runat="server" /></td><td><asp:Label ID="lblReason" runat="server" /></td></tr>
         </table>
     </form>
 </body>

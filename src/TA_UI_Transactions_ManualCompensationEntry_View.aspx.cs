@@ -53,7 +53,9 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
 
         if (!Page.IsPostBack)
         {
-            dsCompensation = objEmployeeEventData.SelectCompensationDatabyid(Convert.ToInt32(strCompoffID));
+            UserRights();
+            int.TryParse(strCompoffID, out CompOffID);
+            dsCompensation = objEmployeeEventData.SelectCompensationDatabyid(CompOffID);
             intIndividualUser = objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
             DataSet ds = new DataSet();
             ds = objEmployeeEventData.GetEmployeeGroupName(Convert.ToInt32(Session["EmpAutoId"]));
@@ -109,7 +111,7 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
         lbl_outTime.Text = rm.GetString("ManualTimeEntry_Out_Time", ci);
         lbl_DayWorked.Text = rm.GetString("lbl_Dayworked", ci);
         lbl_WorkedHrs.Text = rm.GetString("lbl_ExtraWorkedHrs", ci);
-        lblReason.Text = rm.GetString("email_Reason", ci);
+        lblReasonLabel.Text = rm.GetString("email_Reason", ci);
 
     }
     protected void btnEdit_Click(object sender, EventArgs e)

@@ -227,4 +227,13 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     protected global::System.Web.UI.WebControls.Label lblReason;
+    
+    /// <summary>
+    /// lblReasonLabel control
+    /// </summary>
+    /// <remarks>
+    /// Auto-generated field.
+    /// To modify move field declaration from designer file to code-behind file.
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Label lblReasonLabel;
 }

@@ -81,6 +81,10 @@ public class OnDutyTests
         {
             Assert.Contains(">" + text + "</span>", body);
         }
+
+        Browser clerk = new Browser(site);
+        clerk.Login("O40C", "pw");
+        Assert.Equal("/TransactionLandingPage.aspx", clerk.Get("TA_UI_Transactions_ManualCompensationEntry_View.aspx?CoffId=40").Location);
     }
 
     [Fact]
