@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using System.Data;
 using DevExpress.Web;
+using Microsoft.VisualBasic.FileIO;
 
 using System.Resources;
 using System.Globalization;
@@ -29,6 +30,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
     FileStream aFile;
     int gintUserId;
     string gstrUserGroupName = string.Empty;
+    // The upload is saved under a name of this request's own, so two users' files of the same name never meet.
+    string gstrUploadPrefix = Guid.NewGuid().ToString("N") + "_";
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
@@ -88,12 +91,12 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
             if (fuleave.HasFile)
             {
                 string strFilename = Path.GetFileName(fuleave.FileName);
-                string ext = Path.GetExtension(strFilename);
+                string ext = Path.GetExtension(strFilename).ToLower();
                 if (ext == ".csv")
                 {
                     string strDirPath = Server.MapPath("Uploads");
-                    FileInfo fileInfo = new FileInfo(strDirPath + "\\" + strFilename);
-                    fuleave.SaveAs(strDirPath + "\\" + strFilename);
+                    FileInfo fileInfo = new FileInfo(strDirPath + "\\" + gstrUploadPrefix + strFilename);
+                    fuleave.SaveAs(strDirPath + "\\" + gstrUploadPrefix + strFilename);
                     if (fuleave.PostedFile.ContentLength == fileInfo.Length)
                     {
                         if (ext == ".csv")
@@ -163,7 +166,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
             {
                 if (fuleave.HasFile)
                 {
-                    string fileExportedPath = Convert.ToString(Server.MapPath("Uploads")) + "\\" + Path.GetFileName(Convert.ToString(fuleave.FileName));
+                    string fileExportedPath = Convert.ToString(Server.MapPath("Uploads")) + "\\" + gstrUploadPrefix + Path.GetFileName(Convert.ToString(fuleave.FileName));
                     File.Delete(fileExportedPath);
                 }
             }
@@ -261,7 +264,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                 splitArray = null;
                 while (sLine != null)
                 {
-                    splitArray = sLine.Split(chrImportDelimiter);
+                    // A field in quotes may hold commas; a blank line is one empty field.
+                    splitArray = new TextFieldParser(new StringReader(sLine)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields() ?? new[] { sLine };
                     dtLeave.Rows.Add(splitArray);
                     sLine = sr.ReadLine();
                 }

@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Globalization;
 using System.Threading;
 using System.IO;
+using Microsoft.VisualBasic.FileIO;
 public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
 {
     #region Defintion
@@ -20,6 +21,8 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
     CultureInfo ci;
     System.IO.FileStream aFile;
     string strScript = string.Empty;
+    // The upload is saved under a name of this request's own, so two users' files of the same name never meet.
+    string strUploadPrefix = Guid.NewGuid().ToString("N") + "_";
 
     #region Class Defintions
     ShiftAllocationEvendata objShiftAlloc = new ShiftAllocationEvendata();
@@ -72,9 +75,8 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
                 // Some browsers send the client's full path, so only the part after the last
                 // backslash is kept.
                 String FileName = fup_ShiftImport.FileName.Substring(fup_ShiftImport.FileName.LastIndexOf("\\") + 1);
-                string extension = System.IO.Path.GetExtension(FileName);
+                string extension = System.IO.Path.GetExtension(FileName).ToLower();
 
-                // The comparison is case-sensitive, so a file ending in ".CSV" is rejected.
                 if (extension == ".csv")
                 {
                     string savePath = GetUploadPath();
@@ -231,7 +233,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
     {
         string saveDir = Path.GetFullPath(Server.MapPath("Uploads"));
         string fileName = Path.GetFileName(fup_ShiftImport.FileName.Replace('/', '\\'));
-        string fullPath = Path.GetFullPath(Path.Combine(saveDir, fileName));
+        string fullPath = Path.GetFullPath(Path.Combine(saveDir, strUploadPrefix + fileName));
         // The upload must land directly inside the Uploads folder. Both kinds of slash are turned
         // into backslashes first so that GetFileName strips any directory part, for example
         // "a/../b.csv" becomes "b.csv". An empty name, or a path whose folder is not Uploads
@@ -282,10 +284,10 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             line = readFile.ReadLine(); fields = null;
             while (line != null)
             {
-                // Fields are split on every comma with no quote handling, so a value must not
-                // contain a comma. Values are placed by position. A line with more than 36 fields
-                // makes Rows.Add throw, and a shorter line leaves the remaining columns empty.
-                fields = line.Split(columnSplitArray);
+                // A field in quotes may hold commas; a blank line is one empty field. Values are
+                // placed by position. A line with more than 36 fields makes Rows.Add throw, and a
+                // shorter line leaves the remaining columns empty.
+                fields = new TextFieldParser(new StringReader(line)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields() ?? new[] { line };
                 importDataTable.Rows.Add(fields);
                 line = readFile.ReadLine();
             }

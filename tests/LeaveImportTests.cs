@@ -35,10 +35,10 @@ public class LeaveImportTests
         Assert.Equal("LeaveImport.csv", template.Attachment);
         Assert.Equal(Header, template.Body);
 
-        Page imported = Upload("leave.csv", Header + "1,E201,07-Dec-2026,08-Dec-2026,Casual Leave,2,Family\n2,E202,09-Dec-2026,09-Dec-2026,Sick Leave,1,Fever\n");
+        Page imported = Upload("leave.csv", Header + "1,E201,07-Dec-2026,08-Dec-2026,Casual Leave,2,\"Family, trip\"\n2,E202,09-Dec-2026,09-Dec-2026,Sick Leave,1,Fever\n");
         Assert.Equal(new[] { "Leave data imported successfully" }, imported.Alerts);
-        Assert.Equal("E201|1|2026-12-07|2026-12-08|2.0|Pending\nE202|2|2026-12-09|2026-12-09|1.0|Pending", site.Sql(
-            "SELECT e.Employee_Code_Id, a.LeaveTypeId, a.FromDate, a.ToDate, a.NumberOfDays, a.Status FROM LeaveApplications a"
+        Assert.Equal("E201|1|2026-12-07|2026-12-08|2.0|Family, trip|Pending\nE202|2|2026-12-09|2026-12-09|1.0|Fever|Pending", site.Sql(
+            "SELECT e.Employee_Code_Id, a.LeaveTypeId, a.FromDate, a.ToDate, a.NumberOfDays, a.Reason, a.Status FROM LeaveApplications a"
             + " JOIN Employees e ON e.Employee_Id = a.Employee_Id WHERE e.Employee_Code_Id IN ('E201', 'E202') ORDER BY 1"));
     }
 

@@ -26,7 +26,7 @@ public class ShiftTests
 
     private static string Row(string code, string month, params string[] days)
     {
-        return code + ",Name,Company,2026," + month + "," + string.Join(",", days.Concat(Enumerable.Repeat("", 31 - days.Length))) + "\n";
+        return code + ",\"Shift, Name\",Company,2026," + month + "," + string.Join(",", days.Concat(Enumerable.Repeat("", 31 - days.Length))) + "\n";
     }
 
     private Page Upload(string fileName, string text, Dictionary<string, string> changes = null)
