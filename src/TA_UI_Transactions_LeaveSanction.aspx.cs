@@ -187,6 +187,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
         }
         catch
         {
+            e.IsValid = false;
         }
     }
     /// <summary>
@@ -216,11 +217,12 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
         }
         catch
         {
+            e.IsValid = false;
         }
     }
 
     /// <summary>
-    /// Same rule as CompareCurrentdate, applied to the To date; on an exception IsValid stays true.
+    /// Same rule as CompareCurrentdate, applied to the To date; a date that does not parse is invalid.
     /// </summary>
     public void CompareTodate(Object s, ServerValidateEventArgs e)
     {
@@ -244,6 +246,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
         }
         catch
         {
+            e.IsValid = false;
         }
     }
     /// <summary>
@@ -431,7 +434,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
                     Session["LevelId"] = intCompanyId;
                     // Response.Redirect ends the request, so the no-record alert is only reached
                     // when the count is zero.
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyId + "&Status=" + ddlStatus.SelectedValue + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + strSwipeCardNo + "&strEmployeeName=" + strEmployeeName + "&strEmployeeCodeId=" + strEmployeeCodeId + "");
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyId + "&Status=" + ddlStatus.SelectedValue + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(strSwipeCardNo) + "&strEmployeeName=" + Server.UrlEncode(strEmployeeName) + "&strEmployeeCodeId=" + Server.UrlEncode(strEmployeeCodeId) + "");
                 }
                 else
                 {
@@ -450,7 +453,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
                     Session["LevelId"] = intCompanyId;
                     // Forwarded and Pending go to the bulk-approval list. All, Approved and Reject
                     // go to the read-only review list above.
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyId + "&Status=" + ddlStatus.SelectedValue + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + strSwipeCardNo + "&strEmployeeName=" + strEmployeeName + "&strEmployeeCodeId=" + strEmployeeCodeId + "");
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyId + "&Status=" + ddlStatus.SelectedValue + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(strSwipeCardNo) + "&strEmployeeName=" + Server.UrlEncode(strEmployeeName) + "&strEmployeeCodeId=" + Server.UrlEncode(strEmployeeCodeId) + "");
                 }
                 else
                 {

@@ -130,6 +130,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
         }
         catch
         {
+            e.IsValid = false;
         }
     }
 
@@ -154,6 +155,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
         }
         catch
         {
+            e.IsValid = false;
         }
     }
 
@@ -178,6 +180,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
         }
         catch
         {
+            e.IsValid = false;
         }
     }
 
@@ -261,11 +264,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + swape + "&strEmployeeName=" + empname + "&strEmployeeCodeId=" + empcode);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + swape + "&strEmployeeName=" + empname + "&strEmployeeCodeId=" + empcode);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 
             }
@@ -273,11 +276,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + swape + "&strEmployeeName=" + empname + "&strEmployeeCodeId=" + empcode);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + swape + "&strEmployeeName=" + empname + "&strEmployeeCodeId=" + empcode);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
             }
 

@@ -145,6 +145,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         }
         catch
         {
+            e.IsValid = false;
         }
     }
     #endregion
@@ -176,6 +177,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         }
         catch
         {
+            e.IsValid = false;
         }
     }
     #endregion
@@ -206,6 +208,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         }
         catch
         {
+            e.IsValid = false;
         }
     }
     #endregion
@@ -285,14 +288,14 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
                 // Forwarded or Pending. Any combination goes to the ordinary list.
                 if (Statusvalue == "Forwarded" || Statusvalue =="Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_OnDutySanctionViewForBulkApproval.aspx?" + "EmpId=" + Employeeid + "&EmpName=" + EmployeeName + "&EmpCategory=" + EmpCategory + "&EmpType=" + EmpType + "&FromDate=" + dtFromDate + "&ToDate=" + dtToDate + "&Status=" + Statusvalue
-                              + "&SwipeCard=" + SwipeCard);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_OnDutySanctionViewForBulkApproval.aspx?" + "EmpId=" + Server.UrlEncode(Employeeid) + "&EmpName=" + Server.UrlEncode(EmployeeName) + "&EmpCategory=" + EmpCategory + "&EmpType=" + EmpType + "&FromDate=" + dtFromDate + "&ToDate=" + dtToDate + "&Status=" + Statusvalue
+                              + "&SwipeCard=" + Server.UrlEncode(SwipeCard));
                 }
 
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_OnDutySanctionView.aspx?" + "EmpId=" + Employeeid + "&EmpName=" + EmployeeName + "&EmpCategory=" + EmpCategory + "&EmpType=" + EmpType + "&FromDate=" + dtFromDate + "&ToDate=" + dtToDate + "&Status=" + Statusvalue
-                              + "&SwipeCard=" + SwipeCard);
+                    Response.Redirect("../Transactions/TA_UI_Transactions_OnDutySanctionView.aspx?" + "EmpId=" + Server.UrlEncode(Employeeid) + "&EmpName=" + Server.UrlEncode(EmployeeName) + "&EmpCategory=" + EmpCategory + "&EmpType=" + EmpType + "&FromDate=" + dtFromDate + "&ToDate=" + dtToDate + "&Status=" + Statusvalue
+                              + "&SwipeCard=" + Server.UrlEncode(SwipeCard));
                 }
 
                 
