@@ -38,7 +38,7 @@ public partial class Transactions_AjaxRemainingNoOfLOPDays : Base.BasePage
             try
             {
                 dsRemainingNoOfLOPDays = objLeaveApplicationEventData.GetRemainingNoOfLOP(EmpId, leaveTypeId, Convert.ToDateTime(fromDate).ToShortDateString().ToString(), Convert.ToDateTime(toDate).ToShortDateString().ToString(),intYearSettingsId);
-                if (dsRemainingNoOfLOPDays.Tables.Count > 0)
+                if (dsRemainingNoOfLOPDays.Tables.Count > 0 && dsRemainingNoOfLOPDays.Tables[0].Rows.Count > 0)
                 {
                     dsRemainingNoOfLOPDays.Tables[0].TableName = "Details";
                     if (dsRemainingNoOfLOPDays.Tables["Details"].Rows.Count > 0)

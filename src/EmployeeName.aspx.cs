@@ -37,7 +37,7 @@ public partial class Transactions_EmployeeName : Base.BasePage
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
-        if (Convert.ToString(Request.QueryString["EmpId"]) != "")
+        if (!string.IsNullOrEmpty(Request.QueryString["EmpId"]))
         {
             EmpCode = Convert.ToString(Request.QueryString["EmpId"]);
             LevelId = Convert.ToString(Request.QueryString["LevelId"]);
