@@ -38,8 +38,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
             acEmployeeId.TargetControlID = "txtEmployeeId";
         }
         // When the session has no active language, the popup refreshes its opener and closes
-        // itself, and none of the localisation below runs, so rm and ci stay null for this
-        // request.
+        // itself, and the request ends there: no handler runs without rm and ci.
         if (Session["Session_ActiveLanguage"] == null)
         {
             string SessionExpiredMessage_script;
@@ -49,6 +48,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
             SessionExpiredMessage_script += "self.close();";
             SessionExpiredMessage_script += "</script>";
             Response.Write(SessionExpiredMessage_script);
+            Response.End();
         }
         else
         {
@@ -170,7 +170,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
 
     /// <summary>
     /// Ticks the grid rows whose IDs are in the comma-separated Session["EmployeeIds"]. Each match
-    /// is removed from the stored string. For example, with "12,34", a row with ID 12 leaves ",34".
+    /// is removed from the stored list. For example, with "12,34", a row with ID 12 leaves "34".
     /// </summary>
     public void CheckEmployeeId_CheckBox()
     {
@@ -190,9 +190,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
                     if (chk1 != null)
                     {
                         chk1.Checked = true;
-                        // Replace removes every occurrence of the substring, so ID "1" also strips
-                        // the "1" out of "12".
-                        EmployeeIds = EmployeeIds.Replace(empid, "");
+                        EmployeeIds = string.Join(",", Array.FindAll(EmployeeIds.Split(splitter), id => id != empid));
                         Session["EmployeeIds"] = EmployeeIds;
                     }
                 }
@@ -319,9 +317,9 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
 
         string OpenerPostback_script;
         OpenerPostback_script = "<script language=\"javascript\">";
-        // The top window's URL gets "?fl=1&sid=..." appended on each call; this is not checked
-        // against an existing query string. The modal is then hidden in the parent page.
-        OpenerPostback_script = OpenerPostback_script + "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        // The top window reloads with "?fl=1" in place of any query string it had. The modal is
+        // then hidden in the parent page.
+        OpenerPostback_script = OpenerPostback_script + "window.top.location.href = window.top.location.href.split('?')[0] + '?fl=1';";
         OpenerPostback_script += "parent.$('#myModal').modal('hide');";
         OpenerPostback_script += "</script>";
         Response.Write(OpenerPostback_script);

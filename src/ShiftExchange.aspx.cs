@@ -45,8 +45,8 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
             BindingEmployeeCategoryandType();
             acEmployeeId.TargetControlID = "txtEmployeeId";
         }
-        // With no active language, the opener is refreshed and the popup closes, leaving rm and ci
-        // null for the rest of this request.
+        // With no active language, the opener is refreshed and the popup closes, and the request
+        // ends there: no handler runs without rm and ci.
         if (Session["Session_ActiveLanguage"] == null)
         {
             string SessionExpiredMessage_script;
@@ -56,6 +56,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
             SessionExpiredMessage_script += "self.close();";
             SessionExpiredMessage_script += "</script>";
             Response.Write(SessionExpiredMessage_script);
+            Response.End();
         }
         else
         {
@@ -168,8 +169,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
 
 
     /// <summary>
-    /// Ticks the rows whose IDs appear in Session["EmployeeIds"] and removes them from that string.
-    /// String.Replace also removes partial matches, so "1" strips the digit from "12".
+    /// Ticks the rows whose IDs appear in Session["EmployeeIds"] and removes them from that list.
     /// </summary>
     public void CheckEmployeeId_CheckBox()
     {
@@ -189,7 +189,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
                     if (chk1 != null)
                     {
                         chk1.Checked = true;
-                        EmployeeIds = EmployeeIds.Replace(empid, "");
+                        EmployeeIds = string.Join(",", Array.FindAll(EmployeeIds.Split(splitter), id => id != empid));
                         Session["EmployeeIds"] = EmployeeIds;
                     }
                 }

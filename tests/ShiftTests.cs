@@ -80,6 +80,7 @@ public class ShiftTests
 
         Page done = admin.Post(found, "btn_done1", new Dictionary<string, string> { ["rdbEmployee"] = "S303" });
         Assert.Contains("window.top.location.href", done.Body);
+        Assert.DoesNotContain("sid=", done.Body);
         Assert.Equal("32|S303|Sid Kept", site.Sql("SELECT Employee_Id, Employee_Code_Id, Employee_Name FROM ShiftPopupEmployees WHERE LoginEmployee_Id = 1"));
         admin.Post(found, "btn_done1", new Dictionary<string, string> { ["rdbEmployee"] = "S304" });
         Assert.Equal("Neil D'Souza", site.Sql("SELECT Employee_Name FROM ShiftPopupEmployees WHERE LoginEmployee_Id = 1"));
@@ -102,6 +103,10 @@ public class ShiftTests
         foreach (string popup in new[] { "ShiftAddGrid.aspx?Txt=t", "ShiftExchange.aspx?Txt=t&isFrom=" })
         {
             Assert.Equal(new[] { "Select all organization levels" }, admin.Post(admin.Get(popup), "butGo").Alerts);
+            // A Go after the session has ended closes the popup.
+            Page expired = new Browser(site).Post(admin.Get(popup), "butGo", new Dictionary<string, string> { [Level] = "30" });
+            Assert.Equal(System.Net.HttpStatusCode.OK, expired.Status);
+            Assert.Contains("self.close();", expired.Body);
             Page found = admin.Post(admin.Get(popup), "butGo", new Dictionary<string, string> { [Level] = "30" });
             Assert.Empty(found.Alerts);
             Assert.Equal(new[] { "Select all organization levels" }, admin.Post(found, "butGo").Alerts);
