@@ -163,7 +163,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue.ToString() + "/31/" + EndYear;
+            endDate = vmonthValue.ToString() + "/" + DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) + "/" + EndYear;
 
             if (LevelId == "0")
                 LevelId = null;
@@ -403,7 +403,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                 for (int i = 0; i < dtCurRecord.Rows.Count; i++)
                 {
 
-                    Int16 ManualTimeEntryId = Convert.ToInt16(dtCurRecord.Rows[i]["ShiftRequisitionID"].ToString());
+                    int ManualTimeEntryId = Convert.ToInt32(dtCurRecord.Rows[i]["ShiftRequisitionID"].ToString());
                     string ManualEntryDate = dtCurRecord.Rows[i]["RequisitionDate"].ToString();
 
                     objShiftRequisition.UpdateShiftRequisitionApprovalgrid(ManualTimeEntryId, Status, ManualEntryDate, Tag);
@@ -457,7 +457,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                     string[] strInEntry = lblInEntry.Text.Split(" ".ToCharArray());
                     if (strInEntry.Length > 2)
                     {
-                        string InTime = strInEntry[2].ToString() + " " + strInEntry[3].ToString();
+                        string InTime = strInEntry[1].ToString() + " " + strInEntry[2].ToString();
                         lblInEntry.Text = Convert.ToDateTime(strInEntry[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(InTime).ToString(DisplayTimeFormat);
                     }
                 }
@@ -471,7 +471,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                     string[] strOutEntry = lblOutEntry.Text.Split(" ".ToCharArray());
                     if (strOutEntry.Length > 2)
                     {
-                        string OutTime = strOutEntry[2].ToString() + " " + strOutEntry[3].ToString();
+                        string OutTime = strOutEntry[1].ToString() + " " + strOutEntry[2].ToString();
                         lblOutEntry.Text = Convert.ToDateTime(strOutEntry[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(OutTime).ToString(DisplayTimeFormat);
                     }
                 }

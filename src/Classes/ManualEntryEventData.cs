@@ -66,7 +66,7 @@ public class ManualEntryEventData
             fromDate, toDate, " AND e.ReportingTo = @p9", empAutoId);
     }
 
-    public void UpdateShiftRequisitionApprovalgrid(short shiftRequisitionId, string status, string requisitionDate, int tag)
+    public void UpdateShiftRequisitionApprovalgrid(int shiftRequisitionId, string status, string requisitionDate, int tag)
     {
         SqlHelper.Execute("UPDATE ShiftRequisitions SET Status = @p1 WHERE ShiftRequisitionID = @p0", shiftRequisitionId, status);
     }
