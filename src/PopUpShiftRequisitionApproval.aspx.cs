@@ -403,10 +403,10 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                 for (int i = 0; i < dtCurRecord.Rows.Count; i++)
                 {
 
-                    int ManualTimeEntryId = Convert.ToInt32(dtCurRecord.Rows[i]["ShiftRequisitionID"].ToString());
-                    string ManualEntryDate = dtCurRecord.Rows[i]["RequisitionDate"].ToString();
+                    int ShiftRequisitionId = Convert.ToInt32(dtCurRecord.Rows[i]["ShiftRequisitionID"].ToString());
+                    string RequisitionDate = dtCurRecord.Rows[i]["RequisitionDate"].ToString();
 
-                    objShiftRequisition.UpdateShiftRequisitionApprovalgrid(ManualTimeEntryId, Status, ManualEntryDate, Tag);
+                    objShiftRequisition.UpdateShiftRequisitionApprovalgrid(ShiftRequisitionId, Status, RequisitionDate, Tag);
                     intTotalRows = intTotalRows + 1;
 
                 }

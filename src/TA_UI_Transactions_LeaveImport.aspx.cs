@@ -155,10 +155,10 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                 CommonAlertMessage(rm.GetString("Alert_Youhavenotspecifiedafile", ci));
             }
         }
-        catch (Exception explnedit)
+        catch (Exception ex)
         {
-            string ss = Convert.ToString(explnedit.Message);
-            CommonAlertMessage(ss.Replace("\r", "").Replace("\n", ""));
+            string strError = Convert.ToString(ex.Message);
+            CommonAlertMessage(strError.Replace("\r", "").Replace("\n", ""));
         }
         finally
         {

@@ -193,11 +193,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
 
             string alerttxt = string.Empty;
             int intCompanyID = Convert.ToInt32(Session["parentLevelId"]);
-            int iApprovalNotApplicable;
+            int intParentCompanyId;
             string strApprovalStatus = string.Empty;
             string strModule = string.Empty;
-            string swape = string.Empty;
-            swape = txtSwipeCard.Text;
+            string swipecard = string.Empty;
+            swipecard = txtSwipeCard.Text;
             string empname = string.Empty;
             empname = txt_EmpName.Text.Trim().Replace("'", "''");
             string empcode = string.Empty;
@@ -207,13 +207,13 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             alerttxt = alerttxt + "<script language='javascript'>";
 
 
-            bool cnts = true;
+            bool parentNodeStatus = true;
             strModule = "LeaveSanction";
             if (Session["parentLevelId"] == null)
-                cnts = false;
+                parentNodeStatus = false;
             else if (Convert.ToInt32(Session["parentLevelId"]) == 0)
-                cnts = false;
-            if (cnts == false)
+                parentNodeStatus = false;
+            if (parentNodeStatus == false)
             {
 
                 strApprovalStatus = "Select a company";
@@ -222,8 +222,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
                 Page.RegisterStartupScript("AlertManualApproval", alerttxt);
                 return;
             }
-            iApprovalNotApplicable = getParentCompany(Convert.ToInt32(Session["parentLevelId"]));
-            strApprovalStatus = GetApprovalStatus(iApprovalNotApplicable, strModule);
+            intParentCompanyId = getParentCompany(Convert.ToInt32(Session["parentLevelId"]));
+            strApprovalStatus = GetApprovalStatus(intParentCompanyId, strModule);
 
             if (strApprovalStatus == "ApprovalNotRequired")
             {
@@ -264,11 +264,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 
             }
@@ -276,11 +276,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swape) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
             }
 

@@ -10,7 +10,7 @@
         <p><asp:Label ID="lblWeeklyOffDays" runat="server" />
             <asp:CheckBoxList ID="lstWeeklyOffDays" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></p>
         <p><asp:CheckBox ID="chkSkip" runat="server" Text="Skip the months already allocated" /></p>
-        <p><asp:LinkButton ID="btn_Upload" runat="server" OnClick="btn_btn_Upload" />
+        <p><asp:LinkButton ID="btn_Upload" runat="server" OnClick="btn_Upload_Click" />
             <asp:LinkButton ID="btn_Template" runat="server" OnClick="btnTemplate_Click" />
             <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" /></p>
         <dx:ASPxGridView ID="grvImportDetails" runat="server" />

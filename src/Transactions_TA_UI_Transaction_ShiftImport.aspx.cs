@@ -45,8 +45,8 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             base.Page_Load(sender, e);
             grvImportDetails.Styles.CssFilePath = Convert.ToString(Session["GridCSS"]);
 
-            string strReader = Convert.ToString(Session["Session_ActiveLanguage"]);
-            rm = new ResourceManager(strReader, Assembly.Load("App_GlobalResources"));
+            string strLocale = Convert.ToString(Session["Session_ActiveLanguage"]);
+            rm = new ResourceManager(strLocale, Assembly.Load("App_GlobalResources"));
             ci = Thread.CurrentThread.CurrentCulture;
             site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
             if (!Page.IsPostBack)
@@ -66,7 +66,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
         }
     }
 
-    protected void btn_btn_Upload(object sender, EventArgs e)
+    protected void btn_Upload_Click(object sender, EventArgs e)
     {
         try
         {
@@ -311,11 +311,11 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             importDataSet.WriteXml(importDataSetWriter);
 
 
-            string importDataSetObjType = Convert.ToString(importDataSetWriter);
+            string strXmlSource = Convert.ToString(importDataSetWriter);
 
             aFile.Dispose();
 
-            return objShiftAlloc.EmployeeShiftAllcationImport(importDataSetObjType, strWeeklyoffDays, chkSkip.Checked);
+            return objShiftAlloc.EmployeeShiftAllcationImport(strXmlSource, strWeeklyoffDays, chkSkip.Checked);
 
             
         }
