@@ -32,12 +32,12 @@ public partial class Transactions_AjaxRemainingNoOfLOPDays : Base.BasePage
             {
                 if (Request.QueryString["ApplicationYear"] != null)
                 {
-                    intYearSettingsId = Convert.ToInt32(Request.QueryString["ApplicationYear"].ToString());
+                    intYearSettingsId = Convert.ToInt32(Request.QueryString["ApplicationYear"]);
                 }
             }
             try
             {
-                dsRemainingNoOfLOPDays = objLeaveApplicationEventData.GetRemainingNoOfLOP(EmpId, leaveTypeId, Convert.ToDateTime(fromDate).ToShortDateString().ToString(), Convert.ToDateTime(toDate).ToShortDateString().ToString(),intYearSettingsId);
+                dsRemainingNoOfLOPDays = objLeaveApplicationEventData.GetRemainingNoOfLOP(EmpId, leaveTypeId, Convert.ToDateTime(fromDate).ToShortDateString(), Convert.ToDateTime(toDate).ToShortDateString(),intYearSettingsId);
                 if (dsRemainingNoOfLOPDays.Tables.Count > 0 && dsRemainingNoOfLOPDays.Tables[0].Rows.Count > 0)
                 {
                     dsRemainingNoOfLOPDays.Tables[0].TableName = "Details";

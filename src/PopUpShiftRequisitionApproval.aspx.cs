@@ -261,12 +261,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
     {
         if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True")
         {
-            int intEmployeeId = Convert.ToInt32(Session["EmpAutoId"]);
-            int intEmployeeTypeId = Convert.ToInt32(EmployeeType);
-            string strGroupName = Convert.ToString(Session["UserGroupName"]).Trim();
-            Int16 intParentLevelId = Convert.ToInt16(Session["parentLevelId"]);
-
-            dtManualEntrySanctionView = objManualEntryEventData.ShiftRequisitionApprovalGet(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Status, EmployeeID, EmployeeName, Convert.ToInt32(EmployeeCategory), Convert.ToInt32(EmployeeType), From_Date, To_Date, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
+            dtManualEntrySanctionView = objManualEntryEventData.ShiftRequisitionApprovalGet(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Status, EmployeeID, EmployeeName, EmployeeCategory, EmployeeType, From_Date, To_Date, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
             Session["TotalEmployees"] = dtManualEntrySanctionView.Rows.Count;
             Session["DataManualEntrySanction"] = dtManualEntrySanctionView;
         }
@@ -446,7 +441,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
 
 
             Label lblManualTimeEntryDate = (Label)e.Row.Cells[1].FindControl("lblManualTimeEntryDate");
-            lblManualTimeEntryDate.Text = Convert.ToDateTime(lblManualTimeEntryDate.Text.ToString()).ToString(Session["MDateFormat"].ToString());
+            lblManualTimeEntryDate.Text = Convert.ToDateTime(lblManualTimeEntryDate.Text).ToString(Session["MDateFormat"].ToString());
 
 
             Label lblInEntry = (Label)e.Row.Cells[1].FindControl("lblInEntry");
@@ -457,7 +452,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                     string[] strInEntry = lblInEntry.Text.Split(" ".ToCharArray());
                     if (strInEntry.Length > 2)
                     {
-                        string InTime = strInEntry[1].ToString() + " " + strInEntry[2].ToString();
+                        string InTime = strInEntry[1] + " " + strInEntry[2];
                         lblInEntry.Text = Convert.ToDateTime(strInEntry[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(InTime).ToString(DisplayTimeFormat);
                     }
                 }
@@ -471,7 +466,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                     string[] strOutEntry = lblOutEntry.Text.Split(" ".ToCharArray());
                     if (strOutEntry.Length > 2)
                     {
-                        string OutTime = strOutEntry[1].ToString() + " " + strOutEntry[2].ToString();
+                        string OutTime = strOutEntry[1] + " " + strOutEntry[2];
                         lblOutEntry.Text = Convert.ToDateTime(strOutEntry[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(OutTime).ToString(DisplayTimeFormat);
                     }
                 }
@@ -480,7 +475,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             Label lblManualTimeEntryStatus = (Label)e.Row.Cells[1].FindControl("lblManualTimeEntryStatus");
             if (lblManualTimeEntryStatus != null)
             {
-                switch (Convert.ToString(lblManualTimeEntryStatus.Text))
+                switch (lblManualTimeEntryStatus.Text)
                 {
                     case "Approved":
                         lblManualTimeEntryStatus.Text = rm.GetString("btn_Approved", ci);
@@ -529,7 +524,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
     {
         CheckBox ChkBoxRows = (CheckBox)sender;
         Label lblShiftRequisitionId = new Label();
-        lblShiftRequisitionId.Text = ((Label)ChkBoxRows.FindControl("lblManualTimeEntryId")).Text.ToString();
+        lblShiftRequisitionId.Text = ((Label)ChkBoxRows.FindControl("lblManualTimeEntryId")).Text;
         DataTable dtCurrentTable = new DataTable();
 
         dtCurrentTable = (System.Data.DataTable)Session["DataManualEntrySanction"];

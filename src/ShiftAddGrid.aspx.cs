@@ -181,7 +181,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         string[] sessionEmployeeIds = EmployeeIds.Split(splitter);
         foreach (GridViewRow row in grv_Shift.Rows)
         {
-            string empid = ((Label)row.FindControl("lbl_EmpId")).Text.ToString();
+            string empid = ((Label)row.FindControl("lbl_EmpId")).Text;
             foreach (string tmpEmpid in sessionEmployeeIds)
             {
                 if (tmpEmpid == empid)
@@ -350,7 +350,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
             Nodes = GetNode.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
         }
         // EmpName is built but never passed on; the query receives the raw textbox text.
-        string EmpName = "%" + Convert.ToString(txtEmployeeName.Text).Replace("'", "''") + "%";
+        string EmpName = "%" + txtEmployeeName.Text.Replace("'", "''") + "%";
         string Emp_Shift_ID = null;
         if (Session["PopShiftEmpId"] != null)
         {
@@ -375,7 +375,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
             // re-inserts, so only the last matching employee remains.
             if (rd.Checked)
             {
-                string empid = ((Label)row.FindControl("lbl_EmpId")).Text.ToString();
+                string empid = ((Label)row.FindControl("lbl_EmpId")).Text;
                 for (i = 0; i < empCount; i++)
                 {
                     if (ds.Tables[0].Rows[i]["Employee_Code_Id"].ToString() == empid)

@@ -180,7 +180,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
         string[] sessionEmployeeIds = EmployeeIds.Split(splitter);
         foreach (GridViewRow row in grv_Shift.Rows)
         {
-            string empid = ((Label)row.FindControl("lbl_EmpId")).Text.ToString();
+            string empid = ((Label)row.FindControl("lbl_EmpId")).Text;
             foreach (string tmpEmpid in sessionEmployeeIds)
             {
                 if (tmpEmpid == empid)

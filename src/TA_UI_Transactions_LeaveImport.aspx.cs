@@ -157,7 +157,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
         }
         catch (Exception ex)
         {
-            string strError = Convert.ToString(ex.Message);
+            string strError = ex.Message;
             CommonAlertMessage(strError.Replace("\r", "").Replace("\n", ""));
         }
         finally
@@ -166,7 +166,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
             {
                 if (fuleave.HasFile)
                 {
-                    string fileExportedPath = Convert.ToString(Server.MapPath("Uploads")) + "\\" + gstrUploadPrefix + Path.GetFileName(Convert.ToString(fuleave.FileName));
+                    string fileExportedPath = Server.MapPath("Uploads") + "\\" + gstrUploadPrefix + Path.GetFileName(fuleave.FileName);
                     File.Delete(fileExportedPath);
                 }
             }
@@ -245,7 +245,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
         {
             dtLeave.Columns.Add(column);
         }
-        aFile = new FileStream(fileInfo.FullName.ToString(), FileMode.Open); // open file for reading
+        aFile = new FileStream(fileInfo.FullName, FileMode.Open); // open file for reading
         {
             using (StreamReader sr = new StreamReader(aFile))        // open it and attach it to the thing  
             {

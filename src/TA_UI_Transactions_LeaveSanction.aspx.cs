@@ -92,12 +92,12 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
         if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True")
         {
             //Get all Data   
-            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Status, From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]), 0, 0);
+            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Status, From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
             intcount = objDataTable.Rows.Count;
         }
         else
         {
-            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Status, Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]), 0, 0);
+            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Status, Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
             intcount = objDataTable.Rows.Count;
         }
         return intcount;
@@ -115,14 +115,14 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
         if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True")
         {
             //Get all Data   
-            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Status, From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(LevelId), 0, 0);
+            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Status, From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(LevelId), 0, 0);
             intcount = objDataTable.Rows.Count;
         }
         else
         {
             // The status comes from Session, not the Status parameter, so btn_View_Click must
             // store LeaveSanctionStatus before calling this.
-            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Session["LeaveSanctionStatus"].ToString(), Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(LevelId), 0, 0);
+            objDataTable = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Session["LeaveSanctionStatus"].ToString(), Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(LevelId), 0, 0);
             intcount = objDataTable.Rows.Count;
         }
         return intcount;
@@ -381,7 +381,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
             Session["LeaveTo_Date"] = null;
             // Must be set before bindLeaveSanctionDetailsForBulkApproval, which reads it for
             // non-admin users.
-            Session["LeaveSanctionStatus"] = Convert.ToString(ddlStatus.SelectedValue);
+            Session["LeaveSanctionStatus"] = ddlStatus.SelectedValue;
 
             strAlert = "";
             strAlert += "<script language='javascript'>";
@@ -425,7 +425,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
 
 
 
-            if (ddlStatus.SelectedItem.Text.ToString() == rm.GetString("ExportData_All", ci) || ddlStatus.SelectedItem.Text.ToString() == rm.GetString("btn_Approved", ci) || ddlStatus.SelectedItem.Text.ToString() == rm.GetString("btn_Reject", ci))
+            if (ddlStatus.SelectedItem.Text == rm.GetString("ExportData_All", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Approved", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Reject", ci))
             {
                 int count = 0;
                 count = bindLeaveSanctionDetails(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);
@@ -444,7 +444,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
                     Page.RegisterStartupScript("AlertManualApproval", strAlert);
                 }
             }
-            else if (ddlStatus.SelectedItem.Text.ToString() == rm.GetString("btn_Forwarded", ci) || ddlStatus.SelectedItem.Text.ToString() == rm.GetString("btn_Pending", ci))
+            else if (ddlStatus.SelectedItem.Text == rm.GetString("btn_Forwarded", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Pending", ci))
             {
                 int count = 0;
                 count = bindLeaveSanctionDetailsForBulkApproval(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);

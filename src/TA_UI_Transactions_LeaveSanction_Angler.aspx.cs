@@ -264,11 +264,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 
             }
@@ -276,11 +276,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             {
                 if (Status == "Forwarded" || Status == "Pending")
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
                 else
                 {
-                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text.ToString() + "&To_Date=" + txtToDate.Text.ToString() + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
+                    Response.Redirect("../Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx?LevelId=" + intCompanyID + "&Status=" + Status + "&From_Date=" + txtFromDate.Text + "&To_Date=" + txtToDate.Text + "&strSwipeCardNo=" + Server.UrlEncode(swipecard) + "&strEmployeeName=" + Server.UrlEncode(empname) + "&strEmployeeCodeId=" + Server.UrlEncode(empcode));
                 }
             }
 

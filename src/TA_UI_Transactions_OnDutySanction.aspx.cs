@@ -96,7 +96,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         this.CurrentDate = DateTime.Now;
         // With the time of day kept, step back to day 1 of this month. On 15 Mar that is 14 days
         // back, 1 Mar; on 1 Mar it is none.
-        this.CurrentDate = this.CurrentDate.AddDays((double)(-(CurrentDate.Day - 1)));
+        this.CurrentDate = this.CurrentDate.AddDays(-(CurrentDate.Day - 1));
         // Then step back one month, so 15 Mar yields 1 Feb as the default start of the range.
         this.CurrentDate = this.CurrentDate.AddMonths(-1);
         return this.CurrentDate;
@@ -114,7 +114,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         // This is the days left in that month. On 15 Mar the date moves to 15 Apr, which has 30
         // days, so 30 - 15 = 15 and the result is 30 Apr.
         this.date = this.TotalDays - this.date;
-        this.CurrentDate = this.CurrentDate.AddDays((double)this.date);
+        this.CurrentDate = this.CurrentDate.AddDays(this.date);
         return this.CurrentDate;
     }
     #region CustomValidation_For_Date_Comparision

@@ -57,7 +57,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             }
             // The grid is rebound from Session on every load, including postbacks, so it keeps
             // showing the last failed rows until a new import replaces them.
-            grvImportDetails.DataSource = Session["ShiftAllocaData"] ==null? null: (DataSet)Session["ShiftAllocaData"];
+            grvImportDetails.DataSource = Session["ShiftAllocaData"];
             grvImportDetails.DataBind();
         }
         catch (Exception ex)
@@ -145,7 +145,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
         }
         catch (Exception ex)
         {
-            string str = Convert.ToString(ex.Message);
+            string str = ex.Message;
             strScript = "<script language='javascript' type='text/javascript'>";
             strScript = strScript + "alert('" + str.Replace("\r", "").Replace("\n", "") + "');";
             strScript = strScript + "</script>";
@@ -265,7 +265,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
          
         // The stream is held in a field so the catch and finally blocks of the upload handler can
         // dispose it if parsing fails partway.
-        aFile = new System.IO.FileStream(fileInfo.FullName.ToString(), System.IO.FileMode.Open);
+        aFile = new System.IO.FileStream(fileInfo.FullName, System.IO.FileMode.Open);
         {
             System.IO.StreamReader readFile = new System.IO.StreamReader(aFile);
 
