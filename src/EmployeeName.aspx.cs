@@ -64,8 +64,7 @@ public partial class Transactions_EmployeeName : Base.BasePage
     }
     private void GetEmployeeName(string EmpCode, string level, string isFrom)
     {
-        DataSet dsEmpName = new DataSet();
-        dsEmpName = obj.SelectEmpName(Convert.ToInt32(Session["EmpAutoId"]), EmpCode, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), level, 0, isFrom);
+        DataSet dsEmpName = obj.SelectEmpName(Convert.ToInt32(Session["EmpAutoId"]), EmpCode, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), level, 0, isFrom);
         if (dsEmpName != null)
         {
             if (dsEmpName.Tables[0].Rows.Count > 0)

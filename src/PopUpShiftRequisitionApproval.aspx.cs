@@ -209,8 +209,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
 
         objLvlEventData.GetOrgParentLevels_FromID(iEmployeeLevelID);
 
-        DataSet ds = new DataSet();
-        ds = objLvlEventData.GetOrgParentLevels();
+        DataSet ds = objLvlEventData.GetOrgParentLevels();
 
         int iparentLevelId = 0;
         if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -293,8 +292,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
 
         if (checkRecordExists == true)
         {
-            CheckBox ChkBoxHeader = new CheckBox();
-            ChkBoxHeader = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
+            CheckBox ChkBoxHeader = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
 
             ChkBoxHeader.Checked = Convert.ToBoolean(Session["SelectAllStatus"].ToString());
         }
@@ -380,16 +378,14 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
     {
         string strMessage = string.Empty;
         string strEmail = string.Empty;
-        DataTable dt = new DataTable();
-        dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
+        DataTable dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
 
         string strRemarks = txtRemarks.Text.Trim();
         intCount = dt.Rows.Count;
         if (dt.Rows.Count > 0)
         {
-            DataTable dtCurRecord = new DataTable();
             dt.DefaultView.RowFilter = "SelectedRecords=1";
-            dtCurRecord = dt.DefaultView.ToTable();
+            DataTable dtCurRecord = dt.DefaultView.ToTable();
             int intTotalRows = 0;
 
             if (dtCurRecord.Rows.Count > 0)
@@ -510,26 +506,21 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
     protected void gdManualEntrySanctionView_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         gdManualEntrySanctionView.PageIndex = e.NewPageIndex;
-        DataTable dt = new DataTable();
-        dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
+        DataTable dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
         gdManualEntrySanctionView.DataSource = dt;
         gdManualEntrySanctionView.DataBind();
 
-        CheckBox ChkBoxHeader = new CheckBox();
-        ChkBoxHeader = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
+        CheckBox ChkBoxHeader = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
         ChkBoxHeader.Checked = Convert.ToBoolean(Session["SelectAllStatus"]);
     }
 
     protected void grv_Check_CheckedChanged(object sender, EventArgs e)
     {
         CheckBox ChkBoxRows = (CheckBox)sender;
-        Label lblShiftRequisitionId = new Label();
-        lblShiftRequisitionId.Text = ((Label)ChkBoxRows.FindControl("lblManualTimeEntryId")).Text;
-        DataTable dtCurrentTable = new DataTable();
+        string strShiftRequisitionId = ((Label)ChkBoxRows.FindControl("lblManualTimeEntryId")).Text;
+        DataTable dtCurrentTable = (System.Data.DataTable)Session["DataManualEntrySanction"];
 
-        dtCurrentTable = (System.Data.DataTable)Session["DataManualEntrySanction"];
-
-        DataRow[] foundRow = dtCurrentTable.Select("ShiftRequisitionID = " + lblShiftRequisitionId.Text);
+        DataRow[] foundRow = dtCurrentTable.Select("ShiftRequisitionID = " + strShiftRequisitionId);
         if (foundRow.Length > 0)
         {
             if (ChkBoxRows.Checked == true)
@@ -546,8 +537,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
         int count = dtCurrentTable.DefaultView.ToTable().Rows.Count;
         dtCurrentTable.DefaultView.RowFilter = string.Empty;
 
-        CheckBox headerCheckBox = new CheckBox();
-        headerCheckBox = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
+        CheckBox headerCheckBox = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
         if (count == 0)
             headerCheckBox.Checked = true;
         else
@@ -561,8 +551,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
         try
         {
 
-            DataTable dt = new DataTable();
-            dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
+            DataTable dt = (System.Data.DataTable)Session["DataManualEntrySanction"];
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -578,8 +567,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                 }
             }
             DataSet DS = new DataSet();
-            DataTable TempTable = new DataTable();
-            TempTable = dt.Copy();
+            DataTable TempTable = dt.Copy();
 
             DS.Tables.Add(TempTable);
 
@@ -588,8 +576,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
 
             Session["DataManualEntrySanction"] = dt;
 
-            CheckBox headerCheckBox = new CheckBox();
-            headerCheckBox = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
+            CheckBox headerCheckBox = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
             if (((CheckBox)sender).Checked == true)
                 headerCheckBox.Checked = true;
             else

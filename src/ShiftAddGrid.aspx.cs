@@ -41,8 +41,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         // itself, and the request ends there: no handler runs without rm and ci.
         if (Session["Session_ActiveLanguage"] == null)
         {
-            string SessionExpiredMessage_script;
-            SessionExpiredMessage_script = "<script language=\"javascript\">";
+            string SessionExpiredMessage_script = "<script language=\"javascript\">";
             SessionExpiredMessage_script += "opener.focus();";
             SessionExpiredMessage_script += "opener.location.href = opener.location;";
             SessionExpiredMessage_script += "self.close();";
@@ -96,8 +95,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
             return;
         }
         Rpt_Common GetNode = new Rpt_Common();
-        string Nodes = "";
-        Nodes = GetNode.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
+        string Nodes = GetNode.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
 
 
 
@@ -150,8 +148,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
                 item.Attributes.Add("title", item.Text);
         }
         //get type
-        DataSet ds1 = new DataSet();
-        ds1 = objEmployee.SelectTypeDetailsEmployee("");
+        DataSet ds1 = objEmployee.SelectTypeDetailsEmployee("");
         if (ds1 != null)
         {
             if (ds1.Tables[0].Rows.Count > 0)
@@ -174,8 +171,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
     /// </summary>
     public void CheckEmployeeId_CheckBox()
     {
-        string EmployeeIds = "";
-        EmployeeIds = (string)Session["EmployeeIds"];
+        string EmployeeIds = (string)Session["EmployeeIds"];
 
         char[] splitter = { ',' };
         string[] sessionEmployeeIds = EmployeeIds.Split(splitter);
@@ -242,9 +238,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
     {
         if (e.Row.RowIndex == 0)
         {
-            HtmlInputRadioButton rdbId;
-            rdbId = new HtmlInputRadioButton();
-            rdbId = (HtmlInputRadioButton)e.Row.FindControl("rdbID");
+            HtmlInputRadioButton rdbId = (HtmlInputRadioButton)e.Row.FindControl("rdbID");
             rdbId.Checked = true;
             hdnEmployeeCodeId.Value = rdbId.Value;
         }
@@ -281,8 +275,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         {
             org_levelsEventData orgLevels = new org_levelsEventData();
             orgLevels.GetOrgParentLevels_FromID(Convert.ToInt32(Session["currentSession"]));
-            DataSet dsOrgLevels = new DataSet();
-            dsOrgLevels = orgLevels.GetOrgParentLevels();
+            DataSet dsOrgLevels = orgLevels.GetOrgParentLevels();
             if (dsOrgLevels != null && dsOrgLevels.Tables[0].Rows.Count > 0)
             {
                 // The first row of the parent-level result is taken as the parent of the current
@@ -311,12 +304,10 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
 
         // The details are refreshed in the session before the parent page reloads, so the reloaded
         // parent page can read the stored employee details.
-        DataSet ds = new DataSet();
-        ds = obj.SelectEmployeeDetails(loginEmployeeId);
+        DataSet ds = obj.SelectEmployeeDetails(loginEmployeeId);
         Session["EmpDetails"] = ds;
 
-        string OpenerPostback_script;
-        OpenerPostback_script = "<script language=\"javascript\">";
+        string OpenerPostback_script = "<script language=\"javascript\">";
         // The top window reloads with "?fl=1" in place of any query string it had. The modal is
         // then hidden in the parent page.
         OpenerPostback_script = OpenerPostback_script + "window.top.location.href = window.top.location.href.split('?')[0] + '?fl=1';";
@@ -335,8 +326,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         int i = 0;
         string EMP_CODE_ID = string.Empty;
         string EMP_NAME = string.Empty;
-        string EmployeeIds = "";
-        EmployeeIds = Convert.ToString(Session["EmployeeIds"]);
+        string EmployeeIds = Convert.ToString(Session["EmployeeIds"]);
 
         char[] splitter = { ',' };
         string[] sessionEmployeeIds = EmployeeIds.Split(splitter);
@@ -366,7 +356,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         }
         int empCount = ds.Tables[0].Rows.Count;
 
-        HtmlInputRadioButton rd = new HtmlInputRadioButton();
+        HtmlInputRadioButton rd;
 
         foreach (GridViewRow row in grv_Shift.Rows)
         {

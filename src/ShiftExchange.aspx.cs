@@ -49,8 +49,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
         // ends there: no handler runs without rm and ci.
         if (Session["Session_ActiveLanguage"] == null)
         {
-            string SessionExpiredMessage_script;
-            SessionExpiredMessage_script = "<script language=\"javascript\">";
+            string SessionExpiredMessage_script = "<script language=\"javascript\">";
             SessionExpiredMessage_script += "opener.focus();";
             SessionExpiredMessage_script += "opener.location.href = opener.location;";
             SessionExpiredMessage_script += "self.close();";
@@ -101,8 +100,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
             return;
         }
         Rpt_Common GetNode = new Rpt_Common();
-        string Nodes = "";
-        Nodes = GetNode.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
+        string Nodes = GetNode.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
 
 
 
@@ -150,8 +148,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
                 item.Attributes.Add("title", item.Text);
         }
         //get type
-        DataSet ds1 = new DataSet();
-        ds1 = objEmployee.SelectTypeDetailsEmployee("");
+        DataSet ds1 = objEmployee.SelectTypeDetailsEmployee("");
         if (ds1 != null)
         {
             if (ds1.Tables[0].Rows.Count > 0)
@@ -173,8 +170,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
     /// </summary>
     public void CheckEmployeeId_CheckBox()
     {
-        string EmployeeIds = "";
-        EmployeeIds = (string)Session["EmployeeIds"];
+        string EmployeeIds = (string)Session["EmployeeIds"];
 
         char[] splitter = { ',' };
         string[] sessionEmployeeIds = EmployeeIds.Split(splitter);
@@ -240,9 +236,7 @@ public partial class Transactions_PopUp_ShiftExchange : Base.BasePage
     {
         if (e.Row.RowIndex == 0)
         {
-            HtmlInputRadioButton rdbId;
-            rdbId = new HtmlInputRadioButton();
-            rdbId = (HtmlInputRadioButton)e.Row.FindControl("rdbID");
+            HtmlInputRadioButton rdbId = (HtmlInputRadioButton)e.Row.FindControl("rdbID");
             rdbId.Checked = true;
             hdnEmployeeCodeId.Value = rdbId.Value;
         }

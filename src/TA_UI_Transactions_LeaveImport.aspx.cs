@@ -35,9 +35,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
-        String str = "";
-
-        str = Convert.ToString(Session["Session_ActiveLanguage"]);
+        String str = Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new System.Resources.ResourceManager(str, System.Reflection.Assembly.Load("App_GlobalResources"));
         ci = System.Threading.Thread.CurrentThread.CurrentCulture;
         site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
@@ -101,8 +99,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                     {
                         if (ext == ".csv")
                         {
-                            DataSet ds;
-                            ds = ImportLeaveData(fileInfo);
+                            DataSet ds = ImportLeaveData(fileInfo);
                             string strScript = "";
                             if (ds != null && ds.Tables.Count > 0)
                             {
@@ -236,10 +233,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                 "Sl.no","Employee_Code_Id", "FromDate", "ToDate", "LeaveType",
         "NumberOfDays","Reason"
             };
-        DataSet dsLeave;
-        DataTable dtLeave;
-        dsLeave = new DataSet("dsLeave");
-        dtLeave = dsLeave.Tables.Add("dtLeave");
+        DataSet dsLeave = new DataSet("dsLeave");
+        DataTable dtLeave = dsLeave.Tables.Add("dtLeave");
 
         foreach (String column in sLeaveColumn)
         {
@@ -253,7 +248,6 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                 splitArray = sLine.Split(chrImportDelimiter);
                 if (splitArray.Length != dtLeave.Columns.Count)
                 {
-                    strScript = "";
                     strScript = "<script language='javascript'>";
                     strScript += "alert('Import the valid CSV file');";
                     strScript += "</script>";

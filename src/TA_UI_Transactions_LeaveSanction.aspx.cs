@@ -256,8 +256,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
     {
         org_levelsEventData objOrgLevelData = new org_levelsEventData();
         objOrgLevelData.GetOrgParentLevels_FromID(iEmployeeLevelID);
-        DataSet dsParentLevels = new DataSet();
-        dsParentLevels = objOrgLevelData.GetOrgParentLevels();
+        DataSet dsParentLevels = objOrgLevelData.GetOrgParentLevels();
         int iEmpLevelID = 0;
         if (dsParentLevels != null && dsParentLevels.Tables[0].Rows.Count > 0)
         {
@@ -427,8 +426,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
 
             if (ddlStatus.SelectedItem.Text == rm.GetString("ExportData_All", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Approved", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Reject", ci))
             {
-                int count = 0;
-                count = bindLeaveSanctionDetails(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);
+                int count = bindLeaveSanctionDetails(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);
                 if (count != 0)
                 {
                     Session["LevelId"] = intCompanyId;
@@ -446,8 +444,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
             }
             else if (ddlStatus.SelectedItem.Text == rm.GetString("btn_Forwarded", ci) || ddlStatus.SelectedItem.Text == rm.GetString("btn_Pending", ci))
             {
-                int count = 0;
-                count = bindLeaveSanctionDetailsForBulkApproval(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);
+                int count = bindLeaveSanctionDetailsForBulkApproval(Convert.ToString(intCompanyId), ddlStatus.SelectedValue, objClassCommon.DateConvertion(gstrDateFormat, txtFromDate.Text), objClassCommon.DateConvertion(gstrDateFormat, txtToDate.Text), strSwipeCardNo, strEmployeeName, strEmployeeCodeId);
                 if (count != 0)
                 {
                     Session["LevelId"] = intCompanyId;

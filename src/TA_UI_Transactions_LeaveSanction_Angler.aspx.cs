@@ -60,8 +60,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
         {
             ddlStatus.Items.Clear();
             ddlStatus.Items.Insert(0, "-Select Status-");
-            DataSet ds1 = new DataSet();
-            ds1 = objLeaveApplicationEventData.GetRecordsCountLeaveReportingTo(Convert.ToInt32(Session["EmpAutoId"]));
+            DataSet ds1 = objLeaveApplicationEventData.GetRecordsCountLeaveReportingTo(Convert.ToInt32(Session["EmpAutoId"]));
             if (Convert.ToInt32(ds1.Tables[0].Rows[0]["RecordsCount"]) > 0)
             {
                 ddlStatus.Items.Clear();
@@ -76,8 +75,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
                 CBPending.Checked = true;
             }
 
-            DataSet ds = new DataSet();
-            ds = objLeaveApplicationEventData.GetRecordsCountLeaveSanction(Convert.ToInt32(Session["EmpAutoId"]));
+            DataSet ds = objLeaveApplicationEventData.GetRecordsCountLeaveSanction(Convert.ToInt32(Session["EmpAutoId"]));
             if (Convert.ToInt32(ds.Tables[0].Rows[0]["RecordsCount"]) > 0)
             {
                 ddlStatus.Items.Clear();
@@ -196,12 +194,9 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
             int intParentCompanyId;
             string strApprovalStatus = string.Empty;
             string strModule = string.Empty;
-            string swipecard = string.Empty;
-            swipecard = txtSwipeCard.Text;
-            string empname = string.Empty;
-            empname = txt_EmpName.Text.Trim().Replace("'", "''");
-            string empcode = string.Empty;
-            empcode = txtEmployeeId.Text.Trim().Replace("'", "''");
+            string swipecard = txtSwipeCard.Text;
+            string empname = txt_EmpName.Text.Trim().Replace("'", "''");
+            string empcode = txtEmployeeId.Text.Trim().Replace("'", "''");
 
             alerttxt = "";
             alerttxt = alerttxt + "<script language='javascript'>";
@@ -295,8 +290,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction_Angler : Base
         org_levelsEventData orglevels = new org_levelsEventData();
 
         orglevels.GetOrgParentLevels_FromID(iEmployeeLevelID);
-        DataSet ds = new DataSet();
-        ds = orglevels.GetOrgParentLevels();
+        DataSet ds = orglevels.GetOrgParentLevels();
 
         int iCompanyId = 0;
         if (ds != null && ds.Tables[0].Rows.Count > 0)

@@ -35,8 +35,6 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
-        ShiftSettingsEventData objShiftSettingsEventData = new ShiftSettingsEventData();
-        DataSet dsShiftSettings = new DataSet();
 
         string strLocale = Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new ResourceManager(strLocale, Assembly.Load("App_GlobalResources"));
@@ -57,8 +55,7 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
             int.TryParse(strCompoffID, out CompOffID);
             dsCompensation = objEmployeeEventData.SelectCompensationDatabyid(CompOffID);
             intIndividualUser = objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
-            DataSet ds = new DataSet();
-            ds = objEmployeeEventData.GetEmployeeGroupName(Convert.ToInt32(Session["EmpAutoId"]));
+            DataSet ds = objEmployeeEventData.GetEmployeeGroupName(Convert.ToInt32(Session["EmpAutoId"]));
             if (dsCompensation.Tables[0].Rows.Count > 0)
             {
                 lbl_EmployeeID.Text = dsCompensation.Tables[0].Rows[0]["Employee_Id"].ToString();

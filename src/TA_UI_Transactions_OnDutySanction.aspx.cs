@@ -263,9 +263,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
             // When no box is ticked, the filter widens to every status, in the same order as the
             // ticked-box chain above.
             Statusvalue = Statusvalue == "" ? "Approved,Pending,Resend,Forwarded,Rejected,Reply" : Statusvalue;
-            int empCount = 0;
-            
-                empCount = BindOndutySanctionDetails(Convert.ToString(ParentLevelId), Statusvalue, Employeeid, EmployeeName, Convert.ToInt32(EmpCategory), Convert.ToInt32(EmpType),
+            int empCount = BindOndutySanctionDetails(Convert.ToString(ParentLevelId), Statusvalue, Employeeid, EmployeeName, Convert.ToInt32(EmpCategory), Convert.ToInt32(EmpType),
                 objClassCommon.DateConvertion(gstrDateFormat, dtFromDate), objClassCommon.DateConvertion(gstrDateFormat, dtToDate), SwipeCard);
             
 

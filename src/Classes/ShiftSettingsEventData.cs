@@ -1,6 +1,0 @@
-/// <summary>
-/// The shift settings: the pages of this program only construct it.
-/// </summary>
-public class ShiftSettingsEventData
-{
-}
