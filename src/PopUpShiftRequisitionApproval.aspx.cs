@@ -285,7 +285,7 @@ public partial class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             btnForwarded.Visible = false;
             btnPending.Visible = false;
             btnReject.Visible = false;
-            lblRemarks.Visible = false; ;
+            lblRemarks.Visible = false;
             txtRemarks.Visible = false;
             checkRecordExists = false;
         }

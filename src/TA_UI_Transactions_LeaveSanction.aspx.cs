@@ -202,7 +202,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
             gstrDateFormat = Convert.ToString(this.Session["MDateFormat"]);
 
             strFromDateTime = objClassCommon.DateTimeConvertion(gstrDateFormat, txtFromDate.Text, "D");
-            DateTime dtcurrentdate = DateTime.Now; ;
+            DateTime dtcurrentdate = DateTime.Now;
             DateTime dtFromDate = DateTime.Parse(strFromDateTime);
             TimeSpan ts = dtFromDate.Subtract(dtcurrentdate);
             int tsDays = ts.Days;
@@ -231,7 +231,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
             gstrDateFormat = Convert.ToString(this.Session["MDateFormat"]);
 
             strToDateTime = objClassCommon.DateTimeConvertion(gstrDateFormat, txtToDate.Text, "D");
-            DateTime dtcurrentdate = DateTime.Now; ;
+            DateTime dtcurrentdate = DateTime.Now;
             DateTime dtToDate = DateTime.Parse(strToDateTime);
             TimeSpan ts = dtToDate.Subtract(dtcurrentdate);
             int tsDays = ts.Days;
@@ -389,7 +389,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanction : Base.BasePa
             //Finding Approval Status
             if (Session["parentLevelId"] == null || Convert.ToInt32(Session["parentLevelId"]) == 0)
             {
-                strMessage = rm.GetString("Alert_SelectCompany", ci); ;
+                strMessage = rm.GetString("Alert_SelectCompany", ci);
                 strAlert = strAlert + "alert('" + strMessage + "');";
                 strAlert += "</script>";
                 // Every alert uses the same script key, so at most one of them is registered per
