@@ -50,27 +50,27 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanction : Base.BaseP
         }
         // Load resources for the active language
         rm = new ResourceManager(Convert.ToString(this.Session["Session_ActiveLanguage"]), System.Reflection.Assembly.Load("App_GlobalResources"));
-        CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        ci = System.Threading.Thread.CurrentThread.CurrentCulture;
         this.site.SiteMapProvider = Convert.ToString(this.Session["SiteMapProvider"]);
-        LoadStrings(culture);
+        LoadStrings(ci);
 
         #region GetAlertMessages
         // The localized alert texts are handed to client-side validation functions, and the order
         // of the arguments must match their parameter lists.
         String strScript = "";
         strScript += "<script language='javascript'>";
-        strScript += "SetAlertMessages('" + rm.GetString("Alert_SelectStatus", culture) + "','" + rm.GetString("Alert_EnterDate", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_EnterToDate", culture) + "','" + rm.GetString("Msg_GrearterThanFrmDate", culture) + "');";
-        strScript += "MaxLengthh('" + rm.GetString("Alert_MaximumLengthis", culture) + "');";
+        strScript += "SetAlertMessages('" + rm.GetString("Alert_SelectStatus", ci) + "','" + rm.GetString("Alert_EnterDate", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_EnterToDate", ci) + "','" + rm.GetString("Msg_GrearterThanFrmDate", ci) + "');";
+        strScript += "MaxLengthh('" + rm.GetString("Alert_MaximumLengthis", ci) + "');";
 
-        strScript += "SetAlertCheckDate('" + rm.GetString("Alert_Validmonthdatefourdigit", culture) + "','" + rm.GetString("Alert_Validdatemonthfourdigit", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_Invalidyearentry", culture) + "','" + rm.GetString("Alert_Invalidmonthentry", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_Invaliddateentry", culture) + "','" + rm.GetString("Alert_IncorrectdateformatDDMONYYYY", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_Entertime", culture) + "','" + rm.GetString("Alert_Invalidvalueforhours", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_Invalidvalueforminites", culture) + "','" + rm.GetString("Alert_Invalidtimeformat1", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_PleaseentervalidDateandTime", culture) + "','" + rm.GetString("Alert_ValiddatemonthMMDDYYHHMM", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_ValiddatemonthMMDDYYHHMMTT", culture) + "','" + rm.GetString("Alert_PleaseentervalidDateandTime", culture) + "',";
-        strScript += "'" + rm.GetString("Alert_Invalidvalueforhours", culture) + "','" + rm.GetString("Alert_Invalidvalueforminites", culture) + "');";
+        strScript += "SetAlertCheckDate('" + rm.GetString("Alert_Validmonthdatefourdigit", ci) + "','" + rm.GetString("Alert_Validdatemonthfourdigit", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_Invalidyearentry", ci) + "','" + rm.GetString("Alert_Invalidmonthentry", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_Invaliddateentry", ci) + "','" + rm.GetString("Alert_IncorrectdateformatDDMONYYYY", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_Entertime", ci) + "','" + rm.GetString("Alert_Invalidvalueforhours", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_Invalidvalueforminites", ci) + "','" + rm.GetString("Alert_Invalidtimeformat1", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_PleaseentervalidDateandTime", ci) + "','" + rm.GetString("Alert_ValiddatemonthMMDDYYHHMM", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_ValiddatemonthMMDDYYHHMMTT", ci) + "','" + rm.GetString("Alert_PleaseentervalidDateandTime", ci) + "',";
+        strScript += "'" + rm.GetString("Alert_Invalidvalueforhours", ci) + "','" + rm.GetString("Alert_Invalidvalueforminites", ci) + "');";
 
         strScript += "</script>";
         Page.RegisterStartupScript("SetAlertMessages", strScript);
