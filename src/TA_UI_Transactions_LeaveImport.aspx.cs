@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using System.Data;
 using DevExpress.Web;
-using Microsoft.VisualBasic.FileIO;
 
 using System.Resources;
 using System.Globalization;
@@ -258,8 +257,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveImport : Base.BasePage
                 splitArray = null;
                 while (sLine != null)
                 {
-                    // A field in quotes may hold commas; a blank line is one empty field.
-                    splitArray = new TextFieldParser(new StringReader(sLine)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields() ?? new[] { sLine };
+                    splitArray = objCommon.ReadCsvFields(sLine);
                     dtLeave.Rows.Add(splitArray);
                     sLine = sr.ReadLine();
                 }

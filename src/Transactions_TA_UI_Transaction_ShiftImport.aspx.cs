@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Globalization;
 using System.Threading;
 using System.IO;
-using Microsoft.VisualBasic.FileIO;
 public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
 {
     #region Defintion
@@ -284,10 +283,9 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             line = readFile.ReadLine(); fields = null;
             while (line != null)
             {
-                // A field in quotes may hold commas; a blank line is one empty field. Values are
-                // placed by position. A line with more than 36 fields makes Rows.Add throw, and a
-                // shorter line leaves the remaining columns empty.
-                fields = new TextFieldParser(new StringReader(line)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields() ?? new[] { line };
+                // Values are placed by position. A line with more than 36 fields makes Rows.Add
+                // throw, and a shorter line leaves the remaining columns empty.
+                fields = objcls_Common.ReadCsvFields(line);
                 importDataTable.Rows.Add(fields);
                 line = readFile.ReadLine();
             }

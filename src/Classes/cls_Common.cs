@@ -1,9 +1,12 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Web;
+using Microsoft.VisualBasic.FileIO;
 
 /// <summary>
-/// Helpers the pages share: date conversion, the licence check and the active menu.
+/// Helpers the pages share: date conversion, the fields of an import line, the licence check
+/// and the active menu.
 /// </summary>
 public class cls_Common
 {
@@ -22,6 +25,15 @@ public class cls_Common
     public string DateTimeConvertion(string format, string text, string kind)
     {
         return DateConvertion(format, text);
+    }
+
+    /// <summary>
+    /// The fields of one CSV data line: a field in quotes may hold commas; a blank line is one
+    /// empty field.
+    /// </summary>
+    public string[] ReadCsvFields(string line)
+    {
+        return new TextFieldParser(new StringReader(line)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields() ?? new[] { line };
     }
 
     /// <summary>
